@@ -1,0 +1,66 @@
+using ValriTor.IPC;
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.ComponentModel;
+using System.Threading;
+
+namespace ValriTor
+{
+  public class NordelixClient : IDisposable 
+  {
+    private IpcClient _Client;
+    
+    /// <summary>
+    /// Connects lazily on the first call and reuses that connection for later calls; the first
+    /// connect attempt waits only 50 ms.
+    /// </summary>
+    public int Execute(NordelixMethodCallState CallState)
+    {
+      if (_Client == null)
+      {
+        _Client = new IpcClient();
+        string pipeName = _Client.GeneratePipeName(CallState);
+        // A shutdown request never starts a server: if none is running, there is nothing to shut
+        // down.
+        if (!_Client.ConnectServer(pipeName, 50) && CallState is NordelixIpcServerShutdown == false)
+        {
+          
+          try
+          {
+            string dllPath = Path.GetDirectoryName(GetType().Assembly.Location);
+            // The pipe name and log directory are quoted so that paths with spaces reach the
+            // helper process as single arguments.
+            string arguments = string.Format("\"{0}\" \"{1}\"", pipeName, CallState.LogDirectory);
+            ProcessStartInfo psi = new ProcessStartInfo(Path.Combine(dllPath, "ValriTor.exe"), arguments);
+            
+            Debug.WriteLine("Start IPC-Process now!");
+            Process.Start(psi);
+          }
+					catch (Win32Exception w32x)
+					{
+						Debug.WriteLine("Error " + w32x.NativeErrorCode + ": Starting Process failed!");
+						throw w32x;
+					}
+          
+          // This gives the new process time to create its pipe before a longer, 5 s connect
+          // attempt.
+          Thread.Sleep(200);
+          // On failure _Client stays non-null, so later calls skip reconnecting and fail with
+          // NotConnectedException.
+          if (!_Client.ConnectServer(pipeName, 5000))
+            throw new Exception("No connection to ipc server.");
+        }
+      }
+      return _Client.ExecuteOnIpcServer(CallState);
+    }
+
+    public void Dispose()
+    {
+      if (_Client != null)
+        _Client.Dispose();
+        
+      Debug.WriteLine("NordelixClient.Dispose(): Connection to Ipc-Server disposed!");
+    }
+  }
+}
