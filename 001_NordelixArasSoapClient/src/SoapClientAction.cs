@@ -1,6 +1,6 @@
 using NordelixArasCommon;
 using ValriTor;
-using ValriTor.NordelixArasSoapClient.SoapClient;
+using static ValriTor.NordelixArasSoapClient.SoapClient;
 
 namespace NordelixArasSoapClient
 {

@@ -48,6 +48,16 @@ namespace NordelixArasCommon
       }
     }
 
+    /// <summary>
+    /// With AutoFlush every line reaches the file as it is written.
+    /// </summary>
+    public TempFileWriter(string FilePath, FileMode Mode, bool AutoFlush)
+      : this(FilePath, Mode)
+    {
+      if(_StreamWriterObj != null)
+        _StreamWriterObj.AutoFlush = AutoFlush;
+    }
+
     protected void SetFile(string FilePath)
     {
       _TempFilePath = FilePath;

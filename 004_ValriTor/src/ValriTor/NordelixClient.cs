@@ -13,14 +13,14 @@ namespace ValriTor
     
     /// <summary>
     /// Connects lazily on the first call and reuses that connection for later calls; the first
-    /// connect attempt waits only 50 ms.
+    /// connect attempt waits only 50 ms. A null PipeName means the name derived from the call state.
     /// </summary>
-    public int Execute(NordelixMethodCallState CallState)
+    public int Execute(NordelixMethodCallState CallState, string PipeName = null)
     {
       if (_Client == null)
       {
         _Client = new IpcClient();
-        string pipeName = _Client.GeneratePipeName(CallState);
+        string pipeName = PipeName ?? _Client.GeneratePipeName(CallState);
         // A shutdown request never starts a server: if none is running, there is nothing to shut
         // down.
         if (!_Client.ConnectServer(pipeName, 50) && CallState is NordelixIpcServerShutdown == false)

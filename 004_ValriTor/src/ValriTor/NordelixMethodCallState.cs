@@ -15,6 +15,12 @@ namespace ValriTor
         [XmlIgnore()]
         public NordelixMethod Method { get; set; }
 
+        /// <summary>
+        /// The full name of the static method to run when Method is null, for example
+        /// "ValriTor.NordelixArasSoapClient.SoapClient.Execute".
+        /// </summary>
+        public string MethodName { get; set; }
+
         public int Result { get; set; }
 
         public string LogDirectory { get; set; }

@@ -28,13 +28,15 @@ namespace ValriTor.IPC
 		{
 			string pipeName = "STATIC VALUE";
 
+			// The exchange directory names the pipe, as the request client's -exit derives it.
 			if (callState is NordelixArasMethodCallState)
 			{
 				NordelixArasMethodCallState exchange = (NordelixArasMethodCallState)callState;
-				Uri aUri = new Uri( exchange.SoapTargetUrl);
-					
-				pipeName = string.Format("{0}://{4}@{1}:{2}{3}", aUri.Scheme, aUri.DnsSafeHost, aUri.Port, aUri.LocalPath,
-										 exchange.User);
+				DirectoryInfo DirInfo = new DirectoryInfo(exchange.ExMapDir);
+				if (DirInfo.Exists)
+				{
+					pipeName = DirInfo.FullName.ToUpperInvariant();
+				}
 			}
 			
 			MD5 Hasher = MD5.Create();
@@ -52,7 +54,7 @@ namespace ValriTor.IPC
 		}
 		protected NamedPipeServerStream GetServerStream (string pipeName)
 		{
-			return new NamedPipeServerStream(pipeName, PipeDirection.InOut, 1, PipeTransmissionMode.Message, PipeOptions.Asynchronous, BUFFER_SIZE, BUFFER_SIZE);
+			return new NamedPipeServerStream(pipeName, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous, BUFFER_SIZE, BUFFER_SIZE);
 		}
 		public NamedPipeClientStream GetConnectedClientStream(string pipeName, int ConnectTimeout)
 		{
@@ -60,7 +62,6 @@ namespace ValriTor.IPC
 			try
 			{
 				Stream.Connect(ConnectTimeout);
-				Stream.ReadMode = PipeTransmissionMode.Message;
 				return Stream;
 			}
 			catch (Exception)
@@ -78,7 +79,8 @@ namespace ValriTor.IPC
 			{
 				MemoryStream ms = new MemoryStream();
 				IpcComponent.FORMATTER.Serialize(ms, State);
-				ms.Position = 0;
+				// Each message is framed by its length, since pipes work in byte mode here.
+				Stream.Write(BitConverter.GetBytes((int)ms.Length), 0, sizeof(int));
 				ms.WriteTo(Stream);
 			}
 			catch(System.ObjectDisposedException ex)
@@ -92,11 +94,19 @@ namespace ValriTor.IPC
 		{
 			MemoryStream ms = new MemoryStream();
 			byte[] MessageBytes = new byte[IpcComponent.BUFFER_SIZE];
-			do
+			byte[] LengthBytes = new byte[sizeof(int)];
+			int Remaining = ReadFully(Stream, LengthBytes, LengthBytes.Length) == LengthBytes.Length ? BitConverter.ToInt32(LengthBytes, 0) : 0;
+			while (Remaining > 0)
 			{
-				ms.Write(MessageBytes, 0, Stream.Read(MessageBytes, 0, MessageBytes.Length));
-			} while (!Stream.IsMessageComplete);
-			if (ms.Length > 0)
+				int Read = Stream.Read(MessageBytes, 0, Math.Min(Remaining, MessageBytes.Length));
+				if (Read == 0)
+				{
+					break;
+				}
+				ms.Write(MessageBytes, 0, Read);
+				Remaining -= Read;
+			}
+			if (ms.Length > 0 && Remaining == 0)
 			{
 				ms.Position = 0;
 				object obj = IpcComponent.FORMATTER.Deserialize(ms);
@@ -106,6 +116,19 @@ namespace ValriTor.IPC
 			{
 				return null;
 			}
+		}
+		/// <summary>
+		/// Reads until Count bytes came or the pipe closed; returns how many came.
+		/// </summary>
+		private static int ReadFully(PipeStream Stream, byte[] Buffer, int Count)
+		{
+			int Total = 0;
+			int Read;
+			while (Total < Count && (Read = Stream.Read(Buffer, Total, Count - Total)) > 0)
+			{
+				Total += Read;
+			}
+			return Total;
 		}
 	    public virtual void Dispose() { this._IsDisposing = true; }
 

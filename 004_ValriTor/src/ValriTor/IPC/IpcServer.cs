@@ -37,6 +37,9 @@ namespace ValriTor.IPC
                 }
                 IpcServer aServer = new IpcServer(pipeName, logPath);
                 aServer._IpcMessagingThread.Join();
+                // The session ends when the background process stops.
+                aServer._Session.Logout();
+                aServer._Session._DebugWriter.Flush();
                 Environment.ExitCode = 0;
             }
             else
@@ -133,6 +136,15 @@ namespace ValriTor.IPC
                     {
                         NordelixMethodCallState nordelixItem = (NordelixMethodCallState)item;
                         nordelixItem.State = "EXECUTING";
+                        if (nordelixItem.Method == null)
+                        {
+                            // Newer clients name the method instead of sending the delegate.
+                            int LastDot = nordelixItem.MethodName.LastIndexOf('.');
+                            nordelixItem.Method = (NordelixMethodCallState.NordelixMethod)Delegate.CreateDelegate(
+                                typeof(NordelixMethodCallState.NordelixMethod),
+                                Type.GetType(nordelixItem.MethodName.Substring(0, LastDot), true),
+                                nordelixItem.MethodName.Substring(LastDot + 1));
+                        }
                         // call the method which MUST be a static method
                         // with the signature void methodName(NordelixSession, NordelixMethodCallState).
                         nordelixItem.Method.Invoke(

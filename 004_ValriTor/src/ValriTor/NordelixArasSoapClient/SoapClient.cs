@@ -13,6 +13,18 @@ namespace ValriTor.NordelixArasSoapClient
         {
             public string RequestFileName { get; set; }
 
+            public string AdditionalInfo { get; set; }
+
+            public int DebugTraceLevel { get; set; }
+
+            public string AsyncCall { get; set; }
+
+            public int MaxNumberOfNodes { get; set; }
+
+            public int NumberOfParallelRequests { get; set; }
+
+            public string ParamsStr { get; set; }
+
             public override string ToString()
             {
                 return String.Format(" {0} {1} {2}", base.ToString(), this.Action, this.RequestFileName);
