@@ -89,10 +89,10 @@ namespace PdmServer
 
         private static string Fault(string Code, string Message)
         {
-            return "<SOAP-ENV:Fault><faultcode>" + SecurityElement(Code) + "</faultcode><faultstring>" + SecurityElement(Message) + "</faultstring><detail>" + SecurityElement(Message) + "</detail></SOAP-ENV:Fault>";
+            return "<SOAP-ENV:Fault><faultcode>" + Escape(Code) + "</faultcode><faultstring>" + Escape(Message) + "</faultstring><detail>" + Escape(Message) + "</detail></SOAP-ENV:Fault>";
         }
 
-        private static string SecurityElement(string Text)
+        private static string Escape(string Text)
         {
             return System.Security.SecurityElement.Escape(Text);
         }
@@ -146,7 +146,7 @@ namespace PdmServer
             switch (Action)
             {
                 case "ValidateUser":
-                    Answer = "<Result><id>" + User.GetAttribute("id") + "</id><login_name>" + SecurityElement(Property(User, "login_name")) + "</login_name><database>" + SecurityElement(Request.Headers["DATABASE"]) + "</database></Result>";
+                    Answer = "<Result><id>" + User.GetAttribute("id") + "</id><login_name>" + Escape(Property(User, "login_name")) + "</login_name><database>" + Escape(Request.Headers["DATABASE"]) + "</database></Result>";
                     break;
                 case "Logoff":
                     Answer = "<Result>OK</Result>";

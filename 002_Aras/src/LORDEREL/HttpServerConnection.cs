@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Security.Cryptography;
-using System.Security;
 using System.Text;
 using Aras.Utils;
 
@@ -65,6 +64,7 @@ namespace Aras.LORDEREL
 		{
 			CallAction("Logoff", "<logoff skip_unlock=\"0\" />");
 			_userId = null;
+			_httpClient.Dispose();
 		}
 
 		/// <summary>

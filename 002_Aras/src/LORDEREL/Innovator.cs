@@ -77,6 +77,7 @@ namespace Aras.LORDEREL
 		/// </summary>
 		internal Item Apply(XmlElement request)
 		{
+			request = (XmlElement)request.CloneNode(true);
 			return Item.FromResponse(this, () =>
 			{
 				var files = new Dictionary<string, IFileUploadInfo>();
