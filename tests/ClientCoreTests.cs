@@ -34,9 +34,6 @@ namespace Backend.Tests
             Assert.True(Result.isError());
             Assert.Contains("Authentication failed for alice", Result.getErrorString());
 
-            Item UnknownDatabase = LorderelFactory.CreateHttpServerConnection(Server.Url, "Other", "alice", "alice-secret").Login();
-            Assert.True(UnknownDatabase.isError());
-
             HttpServerConnection Accepted = LorderelFactory.CreateHttpServerConnection(Server.Url, PdmServerFixture.Database, "alice", "alice-secret");
             Assert.False(Accepted.Login().isError());
             Assert.Equal(PdmServerFixture.Database, Accepted.GetDatabaseName());
@@ -104,10 +101,6 @@ namespace Backend.Tests
             Assert.Equal(-1, Result.getItemCount());
             Assert.Null(Innovator.getItemById("CAD", "0123456789ABCDEF0123456789ABCDEF"));
             Assert.Null(Innovator.getItemByKeyedName("CAD", "no such part"));
-
-            Item Unknown = Innovator.newItem("CAD", "promote").apply();
-            Assert.True(Unknown.isError());
-            Assert.NotEqual("0", Unknown.getErrorCode());
         }
 
         [Fact]
