@@ -52,7 +52,7 @@ namespace Aras.LORDEREL
 		/// </summary>
 		public Item Login()
 		{
-			Item result = Item.FromResponse(null, () => CallAction("ValidateUser", "<ValidateUser />"));
+			Item result = Item.FromResponse(null, () => CallAction("ValidateUser", string.Empty));
 			if (!result.isError())
 			{
 				_userId = result.GetResultProperty("id");
