@@ -92,23 +92,15 @@ namespace ValriTor.IPC
 		}
 		public NordelixState ReceiveMessage(PipeStream Stream)
 		{
-			MemoryStream ms = new MemoryStream();
-			byte[] MessageBytes = new byte[IpcComponent.BUFFER_SIZE];
+			byte[] MessageBytes = new byte[0];
 			byte[] LengthBytes = new byte[sizeof(int)];
-			int Remaining = ReadFully(Stream, LengthBytes, LengthBytes.Length) == LengthBytes.Length ? BitConverter.ToInt32(LengthBytes, 0) : 0;
-			while (Remaining > 0)
+			if (ReadFully(Stream, LengthBytes, LengthBytes.Length) == LengthBytes.Length)
 			{
-				int Read = Stream.Read(MessageBytes, 0, Math.Min(Remaining, MessageBytes.Length));
-				if (Read == 0)
-				{
-					break;
-				}
-				ms.Write(MessageBytes, 0, Read);
-				Remaining -= Read;
+				MessageBytes = new byte[BitConverter.ToInt32(LengthBytes, 0)];
 			}
-			if (ms.Length > 0 && Remaining == 0)
+			if (MessageBytes.Length > 0 && ReadFully(Stream, MessageBytes, MessageBytes.Length) == MessageBytes.Length)
 			{
-				ms.Position = 0;
+				MemoryStream ms = new MemoryStream(MessageBytes);
 				object obj = IpcComponent.FORMATTER.Deserialize(ms);
 				return obj as NordelixState;
 			}
