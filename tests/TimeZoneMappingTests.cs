@@ -16,6 +16,10 @@ namespace Backend.Tests
             Assert.Equal("W. Europe Standard Time", Mapping.GetWindowsTimeZone("Europe/Berlin"));
             // Asia/Kolkata is only in the alias list, next to Asia/Calcutta.
             Assert.Equal("India Standard Time", Mapping.GetWindowsTimeZone("Asia/Kolkata"));
+            // Whole ids: Etc/GMT is not the Etc/GMT+12 of the dateline row, and GMT is only in the
+            // alias list.
+            Assert.Equal("UTC", Mapping.GetWindowsTimeZone("Etc/GMT"));
+            Assert.Equal("UTC", Mapping.GetWindowsTimeZone("GMT"));
             Assert.Equal(string.Empty, Mapping.GetOlsonTimeZone("Nowhere Standard Time"));
             Assert.Equal(string.Empty, Mapping.GetWindowsTimeZone("Nowhere/Town"));
         }
@@ -30,6 +34,8 @@ namespace Backend.Tests
             var FromWindows = Mapping.GetWindowsTimeZones("Pacific Daylight Time", TimeZoneMapping.InputType.Windows, null, null);
             Assert.Equal("Pacific Standard Time", Assert.Single(FromWindows).Id);
             Assert.Equal(TimeSpan.FromHours(-8), FromWindows[0].BaseUtcOffset);
+            // The renamed zone keeps daylight saving time.
+            Assert.Equal(TimeSpan.FromHours(-7), FromWindows[0].GetUtcOffset(new DateTime(2026, 7, 1, 12, 0, 0)));
         }
 
         [Fact]

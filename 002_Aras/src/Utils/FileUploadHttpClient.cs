@@ -742,11 +742,12 @@ namespace Aras.Utils
 
 		/// <summary>
 		/// The handler is shared, so these settings apply to every instance using it. Once
-		/// PreAuthenticate is set, nothing is changed again.
+		/// PreAuthenticate or UseDefaultCredentials is set (NTLM leaves PreAuthenticate false),
+		/// nothing is changed again, since the handler refuses changes after its first request.
 		/// </summary>
 		private HttpRequestMessage CreateKerberosOrNtlmAuthenticatedRequestForFileUpload(bool isKerberos, Uri uri)
 		{
-			if (!_httpClientHandler.PreAuthenticate)
+			if (!_httpClientHandler.PreAuthenticate && !_httpClientHandler.UseDefaultCredentials)
 			{
 				_httpClientHandler.PreAuthenticate = isKerberos;
 				_httpClientHandler.UseDefaultCredentials = true;

@@ -263,11 +263,14 @@ namespace Aras.Client.Core
                     var windowsName = GetWindowsTimeZone(x.Id);
                     if (!String.IsNullOrEmpty(windowsName))
                     {
-                        // The four-argument CreateCustomTimeZone builds a zone from the base
-                        // offset alone, with no adjustment rules. The renamed zone therefore
-                        // reports the same offset all year, and its DaylightName is the standard
-                        // name.
-                        return TimeZoneInfo.CreateCustomTimeZone(windowsName, x.BaseUtcOffset, x.DisplayName, x.StandardName);
+                        // The renamed zone keeps the adjustment rules, so it follows daylight
+                        // saving time. Mono's rules of a system zone end on the day the next
+                        // begins, which a custom zone refuses, so each then ends a day earlier.
+                        var rules = x.GetAdjustmentRules();
+                        var customRules = rules.Select((rule, i) => i + 1 < rules.Length && rules[i + 1].DateStart <= rule.DateEnd
+                            ? TimeZoneInfo.AdjustmentRule.CreateAdjustmentRule(rule.DateStart, rules[i + 1].DateStart.AddDays(-1), rule.DaylightDelta, rule.DaylightTransitionStart, rule.DaylightTransitionEnd)
+                            : rule).ToArray();
+                        return TimeZoneInfo.CreateCustomTimeZone(windowsName, x.BaseUtcOffset, x.DisplayName, x.StandardName, x.DaylightName, customRules);
                     }
                     else
                     {
@@ -407,25 +410,25 @@ namespace Aras.Client.Core
 
         /// <summary>
         /// Maps an IANA id or alias to a Windows name and returns String.Empty when there is no
-        /// mapping. It first looks for a map row that contains the name directly. If none does, it
-        /// finds the alias line that contains the name and looks for a row that shares at least one
+        /// mapping. It first looks for a map row that holds the name as one of its ids. If none does,
+        /// it finds the alias line that holds the name and looks for a row that shares at least one
         /// whole id with that line. For example, "Asia/Kolkata" is not in the map, but its alias
         /// line also holds "Asia/Calcutta", which gives "India Standard Time".
         /// </summary>
         public string GetWindowsTimeZone(string olsonName)
         {
-            // The first row in table order wins, and the match is a case-insensitive substring
-            // test over the row's space-separated list. Row order therefore decides the result
-            // when a name occurs in more than one row.
-            MapZone zone = map.FirstOrDefault(x => x.OlsonName.IndexOf(olsonName, StringComparison.OrdinalIgnoreCase) >= 0);
+            // The first row in table order wins, and the name is compared case-insensitively with
+            // each whole id of the row's space-separated list, so "Etc/GMT" does not match
+            // "Etc/GMT+12". Row order decides the result when a name occurs in more than one row.
+            MapZone zone = map.FirstOrDefault(x => x.OlsonName.Split(' ').Contains(olsonName, StringComparer.OrdinalIgnoreCase));
             if (zone == null)
             {
-                string alias = _ianaAliases.FirstOrDefault(a => a.IndexOf(olsonName, StringComparison.OrdinalIgnoreCase) >= 0);
+                string alias = _ianaAliases.FirstOrDefault(a => a.Split(' ').Contains(olsonName, StringComparer.OrdinalIgnoreCase));
                 if (alias != null)
                 {
                     string[] aliases = alias.Split(' ');
-                    // Here the ids are compared as whole tokens with an ordinal, case-insensitive
-                    // comparer, unlike the substring search used to find the alias line.
+                    // Here too the ids are compared as whole tokens with an ordinal,
+                    // case-insensitive comparer.
                     zone = map.FirstOrDefault(x => aliases.Intersect(x.OlsonName.Split(' '), StringComparer.OrdinalIgnoreCase).ToArray().Length != 0);
                 }
             }
