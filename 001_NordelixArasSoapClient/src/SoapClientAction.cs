@@ -190,14 +190,9 @@ namespace NordelixArasSoapClient
                     Log("SoapClientAction.Execute -> stack trace:" + Ex.StackTrace);
                 }
 
-                // Logout, or a -2 result, shuts the service down. This shutdown call is not
-                // wrapped in try, so an exception here leaves Execute and is not caught on the
-                // worker thread.
-                if (_MethodState.Action == "Logout" || _Result == -2)
-                {
-                    Client.Execute(new NordelixIpcServerShutdown(), null);
-                }
-                else if (_MethodState.Action == "Login" && _Result == 2)
+                // Logout, a -2 result or a refused Login shuts the service down; an exception from
+                // the shutdown call is logged and leaves the result as it is.
+                if (_MethodState.Action == "Logout" || _Result == -2 || (_MethodState.Action == "Login" && _Result == 2))
                 {
                     try
                     {
