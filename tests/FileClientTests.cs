@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
-using System.Text;
+using System.Xml;
 using Aras.IOME;
 using Aras.LORDEREL;
 using Xunit;
@@ -19,8 +19,10 @@ namespace Backend.Tests
 
         private static string ResultXml(ExchangeFolder Folder, string Action)
         {
-            // The result file is written in UTF-16.
-            return File.ReadAllText(Folder.File(Action + "Result.xml"), Encoding.Unicode);
+            // The result file is read as the XML that it declares.
+            var Document = new XmlDocument();
+            Document.Load(Folder.File(Action + "Result.xml"));
+            return Document.OuterXml;
         }
 
         private static Item AddFile(Innovator Innovator, ExchangeFolder Folder, string Name, string Content)
@@ -133,6 +135,8 @@ namespace Backend.Tests
                 string NewShared = Innovator.getItemById("CAD", Current.getID()).getProperty("native_file");
                 Assert.NotEqual(SharedFile.getID(), NewShared);
                 Assert.Equal("shared content", Download(Innovator, NewShared));
+                // The update keeps its generation through the version attribute, not a property.
+                Assert.Equal("", Innovator.getItemById("CAD", Current.getID()).getProperty("version", ""));
 
                 // Linux has no shell32, so the thumbnail is not made; the upload goes on.
                 Assert.Contains("Thumbnail generation failed", Folder.Read("NordelixFileClientLog.txt"));

@@ -42,6 +42,11 @@ namespace Backend.Tests
                 Assert.Contains("<soapFaultCode>0</soapFaultCode>", Folder.Read("NORDELIXGetNobodyResponse.xml"));
                 Assert.Equal(BackgroundProcess, Folder.BackgroundProcessId());
                 Assert.Contains("reusing session", Folder.Read("NordelixSoapClientLog.txt"));
+
+                // A response file that can't be written is no success.
+                File.WriteAllText(Folder.File("request.xml"), Request);
+                Directory.CreateDirectory(Folder.File("NORDELIXBlockedResponse.xml"));
+                Assert.Equal(2, Folder.RunSoapClient(Server.Url, "Blocked", "request.xml"));
             }
         }
 

@@ -104,10 +104,9 @@ namespace NordelixArasCommon
       if(string.IsNullOrEmpty(_TempFilePath))
         return;
 
-      // The formatted text goes to the StreamWriter.WriteLine(string, object) overload, so it is
-      // used as a format string with the boolean as argument and no timestamp is added.
+      // The formatted text is written as it is, with a timestamp.
       string strStringToWrite = String.Format(FormatStringToWrite, arg);
-      _StreamWriterObj.WriteLine(strStringToWrite, true);
+      WriteLine(strStringToWrite, true);
     }
 
     public void Dispose()

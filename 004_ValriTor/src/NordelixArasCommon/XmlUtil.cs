@@ -194,16 +194,15 @@ namespace NordelixArasCommon
     /// <param name="ExpectedAttrValue">Expected attribute value, if all found nodes have such attribute and value, they will be added to return list of node values.</param>
     public List<XmlElement> GetChildXmlElements(XmlElement ParentXmlElement, List<string> NodeNamePath, string AttrName, string ExpectedAttrValue)
 		{
-			// The path list is consumed: each level removes its first name, so the caller's list
-			// is empty after the call and cannot be reused.
+			// The caller's list loses its first name; each child recurses on its own copy of the
+			// rest.
 			if(NodeNamePath.Count < 1)
 				throw new ApplicationException("NordelixSoapClient::GetXmlNodeValues -> AttributeList.Count == NodeNames.Count < 1 !");
 			
 			string _ThisNodeName = NodeNamePath[0];
       
 			// The removal must happen before the recursion below, which continues with the
-			// remaining names. Because the list is shared, after the first child at this level has
-			// recursed, its siblings see a shorter path.
+			// remaining names.
 			NodeNamePath.RemoveAt(0);
 			
 			// GetElementsByTagName searches all descendants, so the direct-child test below is
@@ -238,7 +237,7 @@ namespace NordelixArasCommon
 				}
 				else
 				{
-					_GCEResult = GetChildXmlElements(_ChildElement, NodeNamePath, AttrName, ExpectedAttrValue);
+					_GCEResult = GetChildXmlElements(_ChildElement, new List<string>(NodeNamePath), AttrName, ExpectedAttrValue);
 					_Result.AddRange(_GCEResult);
 				}
 			}

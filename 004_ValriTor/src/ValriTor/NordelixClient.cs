@@ -21,11 +21,15 @@ namespace ValriTor
       {
         _Client = new IpcClient();
         string pipeName = PipeName ?? _Client.GeneratePipeName(CallState);
-        // A shutdown request never starts a server: if none is running, there is nothing to shut
-        // down.
-        if (!_Client.ConnectServer(pipeName, 50) && CallState is NordelixIpcServerShutdown == false)
+        if (!_Client.ConnectServer(pipeName, 50))
         {
-          
+          // A shutdown request never starts a server: if none is running, there is nothing to
+          // shut down.
+          if (CallState is NordelixIpcServerShutdown)
+          {
+            _Client = null;
+            return 0;
+          }
           try
           {
             string dllPath = Path.GetDirectoryName(GetType().Assembly.Location);
@@ -35,7 +39,7 @@ namespace ValriTor
             ProcessStartInfo psi = new ProcessStartInfo(Path.Combine(dllPath, "ValriTor.exe"), arguments);
             
             Debug.WriteLine("Start IPC-Process now!");
-            Process.Start(psi);
+            using (Process.Start(psi)) { }
           }
 					catch (Win32Exception w32x)
 					{
@@ -46,10 +50,12 @@ namespace ValriTor
           // This gives the new process time to create its pipe before a longer, 5 s connect
           // attempt.
           Thread.Sleep(200);
-          // On failure _Client stays non-null, so later calls skip reconnecting and fail with
-          // NotConnectedException.
+          // On failure _Client is dropped, so a later call connects again.
           if (!_Client.ConnectServer(pipeName, 5000))
+          {
+            _Client = null;
             throw new Exception("No connection to ipc server.");
+          }
         }
       }
       return _Client.ExecuteOnIpcServer(CallState);

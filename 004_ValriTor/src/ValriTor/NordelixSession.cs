@@ -228,7 +228,10 @@ namespace ValriTor
 			}
 			return true;
 		}
-        public void WriteResponseFile(string Action, string ExMapDir, string ResponseString)
+        /// <summary>
+        /// Returns false when the response file could not be written.
+        /// </summary>
+        public bool WriteResponseFile(string Action, string ExMapDir, string ResponseString)
         {
 			try
 			{
@@ -245,7 +248,9 @@ namespace ValriTor
 			catch
 			{
 				System.Diagnostics.Debugger.Break();
+				return false;
 			}
+			return true;
         }
 
         private string GetLoginDatabaseName(string XmlRequest)

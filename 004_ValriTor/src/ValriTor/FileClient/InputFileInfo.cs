@@ -78,6 +78,7 @@ namespace ValriTor.FileClient
             inf.FileId = this.FileId;
             inf.FilePath = this.FilePath;
             inf.IsCreateNewVersion = this.IsCreateNewVersion;
+            inf.IsNewVersion = this.IsNewVersion;
             return inf;
         }
     }

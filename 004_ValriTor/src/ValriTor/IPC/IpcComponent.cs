@@ -5,6 +5,7 @@ namespace ValriTor.IPC
 	using System;
 	using System.IO;
 	using System.IO.Pipes;
+	using System.Runtime.Serialization;
 	using System.Runtime.Serialization.Formatters.Binary;
 	using System.Security.Cryptography;
 	using System.Text;
@@ -16,7 +17,7 @@ namespace ValriTor.IPC
 		#region Instance Fields
 
 		private const int BUFFER_SIZE = 4096;
-		private static readonly BinaryFormatter FORMATTER = new BinaryFormatter();
+		private static readonly BinaryFormatter FORMATTER = new BinaryFormatter { Binder = new StateBinder() };
 		private const string NAMED_PIPE_NAME_PREFIX = "NORDELIX_";
 		protected bool _IsDisposing;
 
@@ -66,6 +67,7 @@ namespace ValriTor.IPC
 			}
 			catch (Exception)
 			{
+				Stream.Dispose();
 				return null;
 			}
 		}
@@ -101,7 +103,22 @@ namespace ValriTor.IPC
 			if (MessageBytes.Length > 0 && ReadFully(Stream, MessageBytes, MessageBytes.Length) == MessageBytes.Length)
 			{
 				MemoryStream ms = new MemoryStream(MessageBytes);
-				object obj = IpcComponent.FORMATTER.Deserialize(ms);
+				object obj;
+				try
+				{
+					obj = IpcComponent.FORMATTER.Deserialize(ms);
+				}
+				catch (SerializationException)
+				{
+					// A type that StateBinder refuses.
+					return null;
+				}
+				// A delegate sent with the state may name only methods of this program.
+				NordelixMethodCallState CallState = obj as NordelixMethodCallState;
+				if (CallState != null && CallState.Method != null && Array.Exists(CallState.Method.GetInvocationList(), Bound => Bound.Method.DeclaringType.Assembly != typeof(NordelixState).Assembly))
+				{
+					return null;
+				}
 				return obj as NordelixState;
 			}
 			else
@@ -123,6 +140,33 @@ namespace ValriTor.IPC
 			return Total;
 		}
 	    public virtual void Dispose() { this._IsDisposing = true; }
+
+		/// <summary>
+		/// Reads only the states of this program and the delegate that names their method; any other
+		/// type in a message throws SerializationException.
+		/// </summary>
+		private sealed class StateBinder : SerializationBinder
+		{
+			private static readonly string[] DELEGATE_TYPES = { "System.DelegateSerializationHolder", "System.DelegateSerializationHolder+DelegateEntry", "System.Reflection.MemberInfoSerializationHolder" };
+
+			public override Type BindToType(string AssemblyName, string TypeName)
+			{
+				Type Bound = null;
+				if (AssemblyName == typeof(NordelixState).Assembly.FullName)
+				{
+					Bound = typeof(NordelixState).Assembly.GetType(TypeName);
+				}
+				else if (AssemblyName == typeof(object).Assembly.FullName && Array.IndexOf(DELEGATE_TYPES, TypeName) >= 0)
+				{
+					Bound = typeof(object).Assembly.GetType(TypeName);
+				}
+				if (Bound == null || (Bound.Assembly != typeof(object).Assembly && !typeof(NordelixState).IsAssignableFrom(Bound)))
+				{
+					throw new SerializationException("IpcComponent: type '" + TypeName + "' is not read from a pipe.");
+				}
+				return Bound;
+			}
+		}
 
 	    #endregion Other Methods
 	}

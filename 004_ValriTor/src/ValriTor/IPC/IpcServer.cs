@@ -138,11 +138,12 @@ namespace ValriTor.IPC
                         nordelixItem.State = "EXECUTING";
                         if (nordelixItem.Method == null)
                         {
-                            // Newer clients name the method instead of sending the delegate.
+                            // Newer clients name the method instead of sending the delegate; only a
+                            // class of this program is looked up.
                             int LastDot = nordelixItem.MethodName.LastIndexOf('.');
                             nordelixItem.Method = (NordelixMethodCallState.NordelixMethod)Delegate.CreateDelegate(
                                 typeof(NordelixMethodCallState.NordelixMethod),
-                                Type.GetType(nordelixItem.MethodName.Substring(0, LastDot), true),
+                                typeof(IpcServer).Assembly.GetType(nordelixItem.MethodName.Substring(0, LastDot), true),
                                 nordelixItem.MethodName.Substring(LastDot + 1));
                         }
                         // call the method which MUST be a static method
@@ -184,7 +185,12 @@ namespace ValriTor.IPC
         {
             base.Dispose();
             _ShutdownTimer.Dispose();
-            _IpcServerStream.Dispose();
+            // The messaging thread may have just dropped its stream.
+            NamedPipeServerStream ServerStream = _IpcServerStream;
+            if (ServerStream != null)
+            {
+                ServerStream.Dispose();
+            }
         }
     }
 }

@@ -139,7 +139,10 @@ namespace ValriTor.NordelixArasFileClient
                 {
                     string SoapFaultResult = string.Empty;
                     AddSoapFaultResponse(LoginResult, ref SoapFaultResult);
-                    Session.WriteResponseFile(_Options.Action, _Options.ExMapDir, SoapFaultResult);
+                    if (!Session.WriteResponseFile(_Options.Action, _Options.ExMapDir, SoapFaultResult))
+                    {
+                        throw new ApplicationException("FileClient.Execute-> response file of '" + _Options.Action + "' not written !");
+                    }
                 }
 
                 Session.Log("FileClient.Execute-> Action '" + _Options.Action + "' done");
@@ -308,9 +311,9 @@ namespace ValriTor.NordelixArasFileClient
                         {
                             Session.Log("FileClient.UploadFile-> Start updating native file. Current version: '" + OldBusinessItem.getID() + "'");
                             OldBusinessItem.setPropertyItem("native_file", NewFileItem);
-                            // The "version" property is set to "0" before the update so this
+                            // The "version" attribute is set to "0" before the update so this
                             // update does not produce a new generation.
-                            OldBusinessItem.setProperty("version", "0");
+                            OldBusinessItem.setAttribute("version", "0");
                             NewBusinessItem = OldBusinessItem.apply("update");
                             Session.CheckItem(NewBusinessItem, "FileClient.UploadFile-> PostBusinessItem");
                             Session.Log("FileClient.UploadFile-> Finished updating native file. Current version: '" + NewBusinessItem.getID() + "'/'" + NewFileItem.getID() + "'");
@@ -491,10 +494,9 @@ namespace ValriTor.NordelixArasFileClient
                 Windows.ThumbTool thumbailer = new Windows.ThumbTool();
                 // Thumbnails are requested at 150x150 pixels and always saved as JPEG.
                 thumbailer.DesiredSize = new Size(150, 150);
-                var thumb = thumbailer.GetThumbNail(ThumbnailSourceFilePath);
-                // OpenWrite does not truncate, so an older, larger file at this path keeps its
-                // trailing bytes after the new image.
-                using (FileStream stream = ThumbFileInfo.OpenWrite())
+                // Create truncates an older file at this path.
+                using (Image thumb = thumbailer.GetThumbNail(ThumbnailSourceFilePath))
+                using (FileStream stream = ThumbFileInfo.Create())
                 {
                     thumb.Save(stream, ImageFormat.Jpeg);
                 }
@@ -814,9 +816,9 @@ namespace ValriTor.NordelixArasFileClient
                 }
             }
 
-            // The file is written with UTF-16 encoding while the raw declaration claims UTF-8. The
-            // writer's own declaration is never emitted, because WriteRaw replaces it.
-            using (XmlTextWriter writer = new XmlTextWriter(Path.Combine(ExMapDir, Function + "Result.xml"), System.Text.Encoding.Unicode))
+            // The file is written in UTF-8, as the raw declaration says. The writer's own
+            // declaration is never emitted, because WriteRaw replaces it.
+            using (XmlTextWriter writer = new XmlTextWriter(Path.Combine(ExMapDir, Function + "Result.xml"), System.Text.Encoding.UTF8))
             {
                 writer.WriteRaw("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
                 writer.WriteStartElement("fileServiceResult");

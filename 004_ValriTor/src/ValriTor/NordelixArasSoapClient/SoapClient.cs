@@ -86,13 +86,16 @@ namespace ValriTor.NordelixArasSoapClient
                     }
                 }
 
-                Session.WriteResponseFile(this._Options.Action, this._Options.ExMapDir, responseXmlString);
+                if (!Session.WriteResponseFile(this._Options.Action, this._Options.ExMapDir, responseXmlString))
+                {
+                    throw new ApplicationException("NordelixSoapClient.Execute -> response file of " + this._Options.Action + " not written");
+                }
                 Session.CheckItem(innovatorResult, "NordelixSoapClient.Execute -> " + this._Options.Action);
             }
             catch (System.ApplicationException ex)
             {
                 Session.Log("SoapClient.Execute -> caught ApplicationException:'" + ex.ToString() + "'");
-                if (innovatorResult != null && !innovatorResult.isError())
+                if (innovatorResult == null || !innovatorResult.isError())
                 {
                     AddSoapFaultResponse(ex, ref responseXmlString);
                 }
@@ -102,7 +105,7 @@ namespace ValriTor.NordelixArasSoapClient
             catch (System.Exception ex)
             {
                 Session.Log("SoapClient.Execute -> caught Exception:'" + ex.ToString() + "'");
-                if (innovatorResult != null && !innovatorResult.isError())
+                if (innovatorResult == null || !innovatorResult.isError())
                 {
                     AddSoapFaultResponse(ex, ref responseXmlString);
                 }

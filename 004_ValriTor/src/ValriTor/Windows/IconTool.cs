@@ -72,6 +72,11 @@ namespace ValriTor.Windows
         private const uint SHGFI_SMALLICON = 0x000000001;    // get small icon
         private const uint SHGFI_DISPLAYNAME = 0x00000200;    // get display name
         private const uint SHGFI_TYPENAME = 0x000000400;    // get type name
+        /// <summary>
+        /// Frees an icon handle that the shell handed out.
+        /// </summary>
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
 
 		#endregion
 
@@ -81,7 +86,10 @@ namespace ValriTor.Windows
 			{
 			    SHFILEINFO shinfo = new SHFILEINFO();
 				SHGetFileInfo(file.FullName, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), SHGFI_ICON | SHGFI_SMALLICON);
-				return Icon.FromHandle(shinfo.hIcon);
+				// The copy owns its own handle, so the shell's one is freed here.
+				Icon FileIcon = (Icon)Icon.FromHandle(shinfo.hIcon).Clone();
+				DestroyIcon(shinfo.hIcon);
+				return FileIcon;
 			}
 			else
 			{
@@ -100,7 +108,10 @@ namespace ValriTor.Windows
 			{
 				SHFILEINFO shinfo = new SHFILEINFO();
 				SHGetFileInfo(file.FullName, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), SHGFI_ICON);
-				return Icon.FromHandle(shinfo.hIcon);
+				// The copy owns its own handle, so the shell's one is freed here.
+				Icon FileIcon = (Icon)Icon.FromHandle(shinfo.hIcon).Clone();
+				DestroyIcon(shinfo.hIcon);
+				return FileIcon;
 			}
 			else
 			{
