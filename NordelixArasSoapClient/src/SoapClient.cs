@@ -65,7 +65,7 @@ namespace NordelixArasSoapClient
             string DebugFlag;
             string LogFilePath;
             TempFileWriter? MainThreadLog = null;
-            string LogFilePath2;
+            string PdmCallThreadLogFilePath;
             TempFileWriter? PdmCallThreadLog = null;
 
             int Result;
@@ -83,11 +83,11 @@ namespace NordelixArasSoapClient
                 MainThreadLog = new TempFileWriter(LogFilePath, FileMode.Append, false);
             }
 
-            LogFilePath2 = Args[6] + "\\NordelixSoapClient_PdmCallThread.log";
+            PdmCallThreadLogFilePath = Args[6] + "\\NordelixSoapClient_PdmCallThread.log";
             PdmCallThreadLog = null;
             if (DebugFlag.Equals("true"))
             {
-                PdmCallThreadLog = new TempFileWriter(LogFilePath2, FileMode.Append, false);
+                PdmCallThreadLog = new TempFileWriter(PdmCallThreadLogFilePath, FileMode.Append, false);
             }
 
             try

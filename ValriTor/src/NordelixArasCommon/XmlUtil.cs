@@ -252,8 +252,8 @@ namespace NordelixArasCommon
     public string GetNodeValueByXPath(XmlNode node, string xpath)
     {
       // If the XPath matches nothing, the node is null and GetNodeValue returns null.
-      XmlNode _AltoOutputNode = node.SelectSingleNode(xpath);
-      return GetNodeValue(_AltoOutputNode);
+      XmlNode _SelectedNode = node.SelectSingleNode(xpath);
+      return GetNodeValue(_SelectedNode);
     }
 
     public IDictionary<string, string> GetDialogNodeValues(XmlNode node)

@@ -79,12 +79,12 @@ namespace ValriTor
             }
         }
 
-        public Item FindCorrectItemByClassification (string FileSuffix, Item FileBusinessItem2)
+        public Item FindCorrectItemByClassification (string FileSuffix, Item FileBusinessItem)
         {
 			bool FoundCorrectItem = false;
-			for (int Index = 0; Index < FileBusinessItem2.getItemCount(); Index++)
+			for (int Index = 0; Index < FileBusinessItem.getItemCount(); Index++)
 			{
-				Item CurrentFileBusinessItem = FileBusinessItem2.getItemByIndex(Index);
+				Item CurrentFileBusinessItem = FileBusinessItem.getItemByIndex(Index);
 				string CurrentType = CurrentFileBusinessItem.getType();
                 string CurrentCompleteClassification = CurrentFileBusinessItem.getProperty("classification");
 				this.Log("NordelixSession.FindCorrectItemByClassification -> CurrentType:'" + CurrentType + "', CurrentCompleteClassification:'" + CurrentCompleteClassification + "'");
@@ -100,13 +100,13 @@ namespace ValriTor
                 this.Log("NordelixSession.FindCorrectItemByClassification -> Classification:'" + CurrentClassification + "'");
 				if (CurrentClassification == FileSuffix)
 				{
-					FileBusinessItem2 = CurrentFileBusinessItem;
+					FileBusinessItem = CurrentFileBusinessItem;
 					FoundCorrectItem = true;
 				}
 			}
 			if (!FoundCorrectItem)
 				throw new ApplicationException("NordelixSession.FindCorrectItemByClassification -> did not find correct item in collection !");
-            return FileBusinessItem2;
+            return FileBusinessItem;
         }
 
 		public Item Login(String User, string Password, string AdditionalLoginArgumentsXml , string ConnectionString)
@@ -179,12 +179,12 @@ namespace ValriTor
         }
         public Item CreateRelation(string RelationType, String SourceId, String RelatedId)
         {
-			Item NewRelationshipResult = this.InnovatorObj.newItem(RelationType, "add");
-			NewRelationshipResult.setProperty("source_id", SourceId);
-			NewRelationshipResult.setProperty("related_id", RelatedId);
-			Item NewRelationship = NewRelationshipResult.apply();
-			this.CheckItem(NewRelationship, "FileClient.UploadSingleFile-> Result");
-            return NewRelationship;
+			Item NewRelationshipQry = this.InnovatorObj.newItem(RelationType, "add");
+			NewRelationshipQry.setProperty("source_id", SourceId);
+			NewRelationshipQry.setProperty("related_id", RelatedId);
+			Item NewRelationshipResult = NewRelationshipQry.apply();
+			this.CheckItem(NewRelationshipResult, "FileClient.UploadSingleFile-> Result");
+            return NewRelationshipResult;
         }
         public Boolean CheckItemSoft(Item Item, string Text)
         {

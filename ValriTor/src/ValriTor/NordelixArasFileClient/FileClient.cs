@@ -73,8 +73,8 @@ namespace ValriTor.NordelixArasFileClient
         {
             Session.SetLogFile(_Options.LogDirectory, "NordelixFileClientLog.txt");
 
-            NordelixArasCommon.XmlUtil tmp = new NordelixArasCommon.XmlUtil();
-            tmp.SetDebugWriter(Session._DebugWriter);
+            NordelixArasCommon.XmlUtil xmlUtil = new NordelixArasCommon.XmlUtil();
+            xmlUtil.SetDebugWriter(Session._DebugWriter);
 
             try
             {
