@@ -54,7 +54,7 @@ namespace Aras.Tools.WebView
             try
             {
                 // Only whether this throws matters; the version string itself is unused.
-                var version = CoreWebView2Environment.GetAvailableBrowserVersionString();
+                CoreWebView2Environment.GetAvailableBrowserVersionString();
                 return true;
             }
             catch (WebView2RuntimeNotFoundException)

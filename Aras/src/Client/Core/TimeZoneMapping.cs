@@ -309,8 +309,7 @@ namespace Aras.Client.Core
             // standard-time id.
             try
             {
-                var tzTmpInfo = tzinfoProvider.FindSystemTimeZoneById(tzlabel.Replace("Daylight", "Standard"));
-                res.Add(tzTmpInfo);
+                res.Add(tzinfoProvider.FindSystemTimeZoneById(tzlabel.Replace("Daylight", "Standard")));
                 return res;
             }
             catch (TimeZoneNotFoundException)
@@ -378,23 +377,22 @@ namespace Aras.Client.Core
             List<string> res = new List<string>();
             foreach(MapZone zone in zones)
             {
-                var zoneArr = zone.OlsonName;
                 // A single row may list several ids separated by spaces, and each is expanded on
                 // its own.
-                string[] zoneArrItems = zoneArr.Split(' ');
+                string[] olsonItems = zone.OlsonName.Split(' ');
 
-                for (int i = 0; i < zoneArrItems.Length; i++)
+                for (int i = 0; i < olsonItems.Length; i++)
                 {
-                    string olsonItem = zoneArrItems[i];
+                    string olsonItem = olsonItems[i];
                     // Takes the first alias line that contains the id as a case-insensitive
                     // substring and adds the whole line, canonical id first. When no line contains
                     // it, only the id itself is added.
-                    string[] pideline = _ianaAliases.FirstOrDefault(a => a.IndexOf(olsonItem, StringComparison.OrdinalIgnoreCase) >= 0)?.Split(' ');
-                    if (pideline != null)
+                    string[] aliasLine = _ianaAliases.FirstOrDefault(a => a.IndexOf(olsonItem, StringComparison.OrdinalIgnoreCase) >= 0)?.Split(' ');
+                    if (aliasLine != null)
                     {
                         // Union removes duplicates and keeps first-seen order. The list is rebuilt
                         // each time, so the cost grows with the number of ids.
-                        res = res.Union(pideline).ToList();
+                        res = res.Union(aliasLine).ToList();
                     }
                     else
                     {

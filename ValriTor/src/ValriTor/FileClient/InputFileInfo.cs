@@ -19,9 +19,8 @@ namespace ValriTor.FileClient
                 return null;
             }
             InputFileInfo inf = new InputFileInfo();
-            string line = Text;
 
-            string[] StringArray = line.Split('|');
+            string[] StringArray = Text.Split('|');
             if (StringArray.Length < 3)
             {
                 throw new System.ApplicationException("InputFileInfo.FromInputFileInfoLine-> (StringArray.Length == " + StringArray.Length + ") < 3 !");

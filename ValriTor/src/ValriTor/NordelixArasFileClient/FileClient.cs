@@ -371,8 +371,7 @@ namespace ValriTor.NordelixArasFileClient
             catch (Exception ex)
             {
                 Session.Log("FileClient.UploadFile-> caught exception '" + ex.ToString() + "'");
-                ResultFileInfo Failed = WriteFileItemError(InputFile.BusinessItemId, ImportFileFileInfo.Name, ex.Message, FileResultInfoList);
-                return Failed;
+                return WriteFileItemError(InputFile.BusinessItemId, ImportFileFileInfo.Name, ex.Message, FileResultInfoList);
             }
 
             return Result;
