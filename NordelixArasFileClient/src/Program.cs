@@ -89,14 +89,14 @@ namespace NordelixArasFileClient {
                         Console.WriteLine("CreateThumbnailsTypes:'" + callState.CreateThumbnailsTypes + "'.");
                         break;
                     case 16:
-                        // Only the exact lowercase string "true" turns on logging, and the log
-                        // then goes into ExMapDir; "True" or "1" leave LogDirectory empty.
                         callState.CatiaVersion = Args[i];
                         Console.WriteLine("CatiaVersion:'" + callState.CatiaVersion + "'.");
                         break;
                 }
             }
 
+            // Only the exact lowercase string "true" turns on logging, and the log
+            // then goes into ExMapDir; "True" or "1" leave LogDirectory empty.
             callState.LogDirectory = callState.Debug == "true"
                                                        ? callState.ExMapDir
                                                        : String.Empty;
